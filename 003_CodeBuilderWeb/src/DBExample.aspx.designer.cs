@@ -1,0 +1,7 @@
+namespace CodeBuilder.Web
+{
+    public partial class DBExample
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,12 @@
+namespace DotNet.Utilities
+{
+    /// <summary>
+    /// 数据库类型
+    /// </summary>
+    public enum DataBaseType
+    {
+        SqlServer,
+        Oracle,
+        MySql
+    }
+}

@@ -45,9 +45,9 @@ SQL
 # Serves the web root on 127.0.0.1:$1 through nginx and fastcgi-mono-server4 (port $1 + 1000),
 # which runs in the folder $2: the page's photo C:\Users\xiaoming\Pictures\01.jpg is read there.
 serve() {
-    local port=$1 dir=$2
+    local port=$1 dir=$2 fastcgi=$(($1 + 1000))
     mkdir -p "$dir/tmp"
-    (cd "$dir" && exec fastcgi-mono-server4 --applications=/:"$WEB" --socket=tcp:127.0.0.1:$((port + 1000))) >"$dir/fastcgi.log" 2>&1 &
+    (cd "$dir" && exec fastcgi-mono-server4 --applications=/:"$WEB" --socket=tcp:127.0.0.1:$fastcgi) >"$dir/fastcgi.log" 2>&1 &
     FASTCGI_PID=$!
     cat >"$dir/nginx.conf" <<CONF
 daemon off;
@@ -65,7 +65,7 @@ http {
         listen 127.0.0.1:$port;
         root $WEB;
         location / {
-            fastcgi_pass 127.0.0.1:$((port + 1000));
+            fastcgi_pass 127.0.0.1:$fastcgi;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
@@ -76,7 +76,7 @@ CONF
     nginx -e "$dir/nginx-error.log" -c "$dir/nginx.conf" &
     NGINX_PID=$!
     for i in $(seq 60); do
-        (echo >/dev/tcp/127.0.0.1/$((port + 1000)) && echo >/dev/tcp/127.0.0.1/$port) 2>/dev/null && break
+        (echo >/dev/tcp/127.0.0.1/$fastcgi && echo >/dev/tcp/127.0.0.1/$port) 2>/dev/null && break
         sleep 1
     done
 }
@@ -86,6 +86,10 @@ stop() {
     wait 2>/dev/null || true
 }
 
+case "$1" in
+start|test) ;;
+*) echo "usage: ./run.sh test | ./run.sh start"; exit 2 ;;
+esac
 install
 database
 trap stop EXIT
@@ -93,7 +97,6 @@ trap "exit 130" INT TERM
 dotnet build CodeBuilder.slnx -v q
 case "$1" in
 start)
-    mkdir -p "$RUN/site"
     serve 8080 "$RUN/site"
     echo "Open http://127.0.0.1:8080/DBExample.aspx (photo: $RUN/site/C:\\Users\\xiaoming\\Pictures\\01.jpg); Ctrl+C stops."
     wait $NGINX_PID
@@ -119,9 +122,5 @@ test)
     fi
     echo "$passed passed, $failed failed"
     [ "$failed" = 0 ]
-    ;;
-*)
-    echo "usage: ./run.sh test | ./run.sh start"
-    exit 2
     ;;
 esac

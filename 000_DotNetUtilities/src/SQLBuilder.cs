@@ -97,13 +97,15 @@ namespace DotNet.Manager
         /// </summary>
         public int EndInsert()
         {
-            string sqlQuery = "INSERT INTO " + tableName + " (" + string.Join(", ", fields) + ")";
-            if (identity && returnId && dbHelper.CurrentDataBaseType == DataBaseType.SqlServer)
+            bool returnKey = identity && returnId && dbHelper.CurrentDataBaseType == DataBaseType.SqlServer;
+            string sqlQuery = "INSERT INTO " + tableName + " (" + string.Join(", ", fields) + ")"
+                + (returnKey ? " OUTPUT INSERTED." + keyField : string.Empty)
+                + " VALUES (" + string.Join(", ", values) + ")";
+            if (returnKey)
             {
-                sqlQuery += " OUTPUT INSERTED." + keyField + " VALUES (" + string.Join(", ", values) + ")";
                 return System.Convert.ToInt32(dbHelper.ExecuteScalar(sqlQuery, dbParameters.ToArray()));
             }
-            return Execute(sqlQuery + " VALUES (" + string.Join(", ", values) + ")");
+            return Execute(sqlQuery);
         }
 
         public int EndUpdate()

@@ -119,6 +119,16 @@ namespace CodeBuilder.Tests
                 BaseTableColumnsTable.FieldColumnCode, "Photo");
             Assert.Equal("照片", dataTable.Rows[0][BaseTableColumnsTable.FieldColumnName]);
             Assert.Equal("UserByInt", dataTable.Rows[0][BaseTableColumnsTable.FieldModuleCode]);
+
+            // a manager on another table clears and registers that table's rows alone
+            for (int i = 0; i < 2; i++)
+            {
+                new UserByIntManager("UserByIntCopy").SetTableColumns();
+                new UserByGUIDManager("UserByGUIDCopy").SetTableColumns();
+            }
+            Assert.Equal(17, manager.GetDT(BaseTableColumnsTable.FieldTableCode, "UserByIntCopy").Rows.Count);
+            Assert.Equal(17, manager.GetDT(BaseTableColumnsTable.FieldTableCode, "UserByGUIDCopy").Rows.Count);
+            Assert.Equal(17, manager.GetDT(BaseTableColumnsTable.FieldTableCode, UserByIntTable.TableName).Rows.Count);
         }
 
         [Fact]

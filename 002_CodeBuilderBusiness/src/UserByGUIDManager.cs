@@ -326,9 +326,8 @@ namespace CodeBuilder.Business
             string moduleCode = "UserByGUID";
             SQLBuilder sqlBuilder = new SQLBuilder(DbHelper);
             sqlBuilder.BeginDelete(BaseTableColumnsTable.TableName);
-            // Clears by the default table name, not CurrentTableName, so a custom table name keeps
-            // its old column rows.
-            sqlBuilder.SetWhere(BaseTableColumnsTable.FieldTableCode, UserByGUIDTable.TableName);
+            // Clears the rows of CurrentTableName, the same table name the columns are written under.
+            sqlBuilder.SetWhere(BaseTableColumnsTable.FieldTableCode, tableName);
             // The deleted row count is added in, so the returned total is not the column count
             // alone.
             result += sqlBuilder.EndDelete();

@@ -262,9 +262,8 @@ namespace CodeBuilder.Business
             string moduleCode = "UserByInt";
             SQLBuilder sqlBuilder = new SQLBuilder(DbHelper);
             sqlBuilder.BeginDelete(BaseTableColumnsTable.TableName);
-            // The delete filters on the default table name, not on CurrentTableName, so a custom
-            // table name registers new rows without clearing its old ones.
-            sqlBuilder.SetWhere(BaseTableColumnsTable.FieldTableCode, UserByIntTable.TableName);
+            // The delete filters on CurrentTableName, the same table name the columns are written under.
+            sqlBuilder.SetWhere(BaseTableColumnsTable.FieldTableCode, tableName);
             // The result adds the deleted row count to the per-column counts, so it is not the
             // number of columns registered.
             result += sqlBuilder.EndDelete();

@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
 RUN=$ROOT/.run
-WEB=$ROOT/003_CodeBuilderWeb/src
+WEB=$ROOT/CodeBuilderWeb/src
 ME=$(id -un)
 SQL="mariadb --no-defaults --socket=$RUN/db/sock -u $ME"
 
@@ -38,7 +38,7 @@ CREATE DATABASE IF NOT EXISTS CodeBuilder CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'codebuilder'@'127.0.0.1' IDENTIFIED BY 'codebuilder';
 GRANT ALL ON CodeBuilder.* TO 'codebuilder'@'127.0.0.1';
 USE CodeBuilder;
-SOURCE $ROOT/001_CodeBuilderModel/schema.sql;
+SOURCE $ROOT/CodeBuilderModel/schema.sql;
 SQL
 }
 

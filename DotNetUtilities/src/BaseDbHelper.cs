@@ -45,10 +45,10 @@ namespace DotNet.DbUtilities
             return "@" + parameter;
         }
 
-        public DbParameter MakeInParam(string targetFiled, object targetValue)
+        public DbParameter MakeInParam(string targetField, object targetValue)
         {
             DbParameter dbParameter = factory.CreateParameter();
-            dbParameter.ParameterName = GetParameter(targetFiled);
+            dbParameter.ParameterName = GetParameter(targetField);
             dbParameter.Value = targetValue ?? DBNull.Value;
             return dbParameter;
         }

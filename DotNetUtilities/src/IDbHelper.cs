@@ -16,7 +16,7 @@ namespace DotNet.DbUtilities
         /// </summary>
         string GetParameter(string parameter);
 
-        DbParameter MakeInParam(string targetFiled, object targetValue);
+        DbParameter MakeInParam(string targetField, object targetValue);
 
         int ExecuteNonQuery(string commandText, DbParameter[] dbParameters);
 

@@ -51,45 +51,45 @@ namespace DotNet.Manager
             this.tableName = tableName;
         }
 
-        public void SetValue(string targetFiled, object targetValue)
+        public void SetValue(string targetField, object targetValue)
         {
-            SetFormula(targetFiled, dbHelper.GetParameter(targetFiled));
-            dbParameters.Add(dbHelper.MakeInParam(targetFiled, targetValue));
+            SetFormula(targetField, dbHelper.GetParameter(targetField));
+            dbParameters.Add(dbHelper.MakeInParam(targetField, targetValue));
         }
 
         /// <summary>
         /// 字段取 SQL 表达式，原样写入语句
         /// </summary>
-        public void SetFormula(string targetFiled, string formula)
+        public void SetFormula(string targetField, string formula)
         {
-            fields.Add(targetFiled);
+            fields.Add(targetField);
             values.Add(formula);
         }
 
         /// <summary>
         /// 字段取数据库服务器的当前时间
         /// </summary>
-        public void SetDBNow(string targetFiled)
+        public void SetDBNow(string targetField)
         {
             switch (dbHelper.CurrentDataBaseType)
             {
                 case DataBaseType.SqlServer:
-                    SetFormula(targetFiled, "GETDATE()");
+                    SetFormula(targetField, "GETDATE()");
                     break;
                 case DataBaseType.Oracle:
-                    SetFormula(targetFiled, "SYSDATE");
+                    SetFormula(targetField, "SYSDATE");
                     break;
                 default:
-                    SetFormula(targetFiled, "NOW()");
+                    SetFormula(targetField, "NOW()");
                     break;
             }
         }
 
-        public void SetWhere(string targetFiled, object targetValue)
+        public void SetWhere(string targetField, object targetValue)
         {
             // 条件参数另起名字，免得与同名字段的赋值参数冲突
-            wheres.Add(targetFiled + " = " + dbHelper.GetParameter("Where" + targetFiled));
-            dbParameters.Add(dbHelper.MakeInParam("Where" + targetFiled, targetValue));
+            wheres.Add(targetField + " = " + dbHelper.GetParameter("Where" + targetField));
+            dbParameters.Add(dbHelper.MakeInParam("Where" + targetField, targetValue));
         }
 
         /// <summary>

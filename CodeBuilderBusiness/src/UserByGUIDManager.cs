@@ -31,8 +31,7 @@ namespace CodeBuilder.Business
 				// 返回所有数据
 				return GetDT();
 			}
-			string strSql = string.Empty;
-			strSql = " SELECT "
+			string strSql = " SELECT "
             + UserByGUIDTable.FieldUserId
             + "        ," + UserByGUIDTable.FieldFullName
             + "        ," + UserByGUIDTable.FieldSalary
@@ -183,8 +182,7 @@ namespace CodeBuilder.Business
         public UserByGUIDEntity GetEntity(string id)
         {
             // The key is passed as a string and always looked up in the UserId column.
-            UserByGUIDEntity userByGUIDEntity = new UserByGUIDEntity(Get(UserByGUIDTable.FieldUserId, id));
-            return userByGUIDEntity;
+            return new UserByGUIDEntity(Get(UserByGUIDTable.FieldUserId, id));
         }
 
         /// <summary>
@@ -199,7 +197,7 @@ namespace CodeBuilder.Business
 			// database.
 			if (userByGUIDEntity.UserId != null)
 			{
-				result = userByGUIDEntity.UserId.ToString();
+				result = userByGUIDEntity.UserId;
 			}
 			// A preset key forces a plain insert and clears Identity on the instance for later
 			// calls too.

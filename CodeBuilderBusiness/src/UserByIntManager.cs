@@ -125,8 +125,7 @@ namespace CodeBuilder.Business
         {
             // The lookup always uses the UserId column, even when CurrentTableName points at
             // another table.
-            UserByIntEntity userByIntEntity = new UserByIntEntity(Get(UserByIntTable.FieldUserId, id));
-            return userByIntEntity;
+            return new UserByIntEntity(Get(UserByIntTable.FieldUserId, id));
         }
 
         /// <summary>

@@ -117,13 +117,11 @@ namespace CodeBuilder.Web
         /// </summary>
         private int Update()
         {
-            int result = 0;
             UserByGUIDManager businessObject = new UserByGUIDManager();
             UserByGUIDEntity entity = businessObject.GetEntity("ac4e9853-7212-4d77-bbe0-4014f226b993");
             entity.FullName = "xiaoming";
             entity.Salary = 10000;
-            result = businessObject.UpdateEntity(entity);
-            return result;
+            return businessObject.UpdateEntity(entity);
         }
 
         /// <summary>
